@@ -30,6 +30,19 @@ namespace ContinuousLine
         private float intervalAngle;
 
         /// <summary>
+        /// Makes a line through the caller's screen points, of a color and a width in pixels.
+        /// </summary>
+        public Line(List<Vector2> points, Color lineColor, int lineSize)
+        {
+            this.points = points;
+            this.lineColor = lineColor;
+            this.lineSize = lineSize;
+            this.intervalNum = 8 * (int)Mathf.Log(lineSize, LOGBASE);
+            this.intervalAngle = 2 * Mathf.PI / this.intervalNum;
+            this.drawFunction = lineSize <= 1 ? new DrawFunction(this.DrawThinLine) : this.DrawWideLine;
+        }
+
+        /// <summary>
         /// Clears all currently stored points from the array. Call this arter each successful line draw.
         /// </summary>
         public void ClearPoints()
@@ -71,6 +84,50 @@ namespace ContinuousLine
                 // destroyed explicitly.
                 lineMaterial.shader.hideFlags = HideFlags.HideAndDontSave;
             }
+        }
+
+        private void DrawThinLine()
+        {
+            GL.Begin(GL.LINES);
+            GL.Color(this.lineColor);
+            for (int i = 1; i < this.points.Count; i++)
+            {
+                GL.Vertex3(this.points[i - 1].x, this.points[i - 1].y, 0);
+                GL.Vertex3(this.points[i].x, this.points[i].y, 0);
+            }
+            GL.End();
+        }
+
+        // Discs at the points, their edges swept to the point before: round joints, no division.
+        private void DrawWideLine()
+        {
+            GL.Begin(GL.TRIANGLES);
+            GL.Color(this.lineColor);
+            for (int i = 0; i < this.points.Count; i++)
+            {
+                for (int step = 0; step < this.intervalNum; step++)
+                {
+                    GL.Vertex3(this.points[i].x, this.points[i].y, 0);
+                    this.DiscVertex(i, step);
+                    this.DiscVertex(i, step + 1);
+                    if (i > 0)
+                    {
+                        this.DiscVertex(i, step);
+                        this.DiscVertex(i, step + 1);
+                        this.DiscVertex(i - 1, step + 1);
+                        this.DiscVertex(i, step);
+                        this.DiscVertex(i - 1, step + 1);
+                        this.DiscVertex(i - 1, step);
+                    }
+                }
+            }
+            GL.End();
+        }
+
+        private void DiscVertex(int index, int step)
+        {
+            float angle = step * this.intervalAngle, radius = this.lineSize / 2f;
+            GL.Vertex3(this.points[index].x + radius * Mathf.Cos(angle), this.points[index].y + radius * Mathf.Sin(angle), 0);
         }
     }
 }
