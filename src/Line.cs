@@ -39,7 +39,7 @@ namespace ContinuousLine
             this.lineSize = lineSize;
             this.intervalNum = 8 * (int)Mathf.Log(lineSize, LOGBASE);
             this.intervalAngle = 2 * Mathf.PI / this.intervalNum;
-            this.drawFunction = lineSize <= 1 ? new DrawFunction(this.DrawThinLine) : this.DrawWideLine;
+            this.drawFunction = lineSize <= 1 ? this.DrawThinLine : this.DrawWideLine;
         }
 
         /// <summary>
